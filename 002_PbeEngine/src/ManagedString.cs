@@ -23,6 +23,17 @@ internal partial class ManagedString : IDisposable
 	{
 		FreeUnManagedString();
 	}
+	/// <summary>
+	/// Frees the unmanaged copy, if there is one.
+	/// </summary>
+	private unsafe void FreeUnManagedString()
+	{
+		if (m_pTStr != null)
+		{
+			Marshal.FreeHGlobal((IntPtr)m_pTStr);
+			m_pTStr = null;
+		}
+	}
 	#endregion
 	#region IDisposable member
 	/// <summary>

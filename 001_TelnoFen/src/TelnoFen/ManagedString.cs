@@ -51,5 +51,24 @@ namespace TelnoFen
 			FreeUnManagedString();
 
 		}
+
+		/// <summary>
+		/// Frees the native copy, if there is one.
+		/// </summary>
+		private unsafe void FreeUnManagedString()
+
+		{
+
+			if (null != m_pTStr)
+
+			{
+
+				System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)m_pTStr);
+
+				m_pTStr = null;
+
+			}
+
+		}
 	}
 }

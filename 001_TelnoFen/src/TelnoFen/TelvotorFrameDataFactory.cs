@@ -7,6 +7,10 @@ namespace TelnoFen
 
 
 
+    using System.Runtime.InteropServices;
+
+    using System.Xml;
+
     using System.Xml.Serialization;
 
 
@@ -61,6 +65,65 @@ namespace TelnoFen
             m_xmlPath = filePath;
         }
 
+
+		/// <summary>
+		/// Reads the XML into a FrameCutData that FrameCutData.Delete frees, and writes the number
+		/// of Material entries. A file that can't be read gives null.
+		/// </summary>
+		public unsafe FrameCutData* GetTelvotorFrameCutData(int* materialCount)
+		{
+			FrameCutData* pData = null;
+			try
+			{
+				XmlDocument pDocument = new XmlDocument();
+				pDocument.Load(m_xmlPath);
+				XmlElement pRoot = pDocument[TELVOTOR_FRAME_CUT];
+				if (null == pRoot)
+				{
+					return null;
+				}
+				XmlNodeList pMaterials = pRoot.SelectNodes(MATERIAL);
+
+				pData = (FrameCutData*)Marshal.AllocHGlobal(sizeof(FrameCutData));
+				*pData = new FrameCutData();
+				pData->TargetFolder = (char*)Marshal.StringToHGlobalUni(pRoot.GetAttribute(TARGET_FOLDER));
+				pData->Width = int.Parse(pRoot.GetAttribute(WIDTH));
+				pData->Height = int.Parse(pRoot.GetAttribute(HEIGHT));
+				pData->Materials = (FrameCutMaterial*)Marshal.AllocHGlobal(sizeof(FrameCutMaterial) * pMaterials.Count);
+				for (int i = 0; i < pMaterials.Count; i++)
+				{
+					XmlElement pMaterialElement = (XmlElement)pMaterials[i];
+					XmlNodeList pCutPoints = pMaterialElement.SelectNodes(CUTPOINT);
+					FrameCutMaterial* pMaterial = &pData->Materials[i];
+					*pMaterial = new FrameCutMaterial();
+					pData->MaterialCount = i + 1;
+					pMaterial->Path = (char*)Marshal.StringToHGlobalUni(pMaterialElement.GetAttribute(PATH));
+					pMaterial->CutPoints = (FrameCutPoint*)Marshal.AllocHGlobal(sizeof(FrameCutPoint) * pCutPoints.Count);
+					for (int j = 0; j < pCutPoints.Count; j++)
+					{
+						XmlElement pCutPointElement = (XmlElement)pCutPoints[j];
+						FrameCutPoint* pCutPoint = &pMaterial->CutPoints[j];
+						*pCutPoint = new FrameCutPoint();
+						pMaterial->CutPointCount = j + 1;
+						pCutPoint->FileName = (char*)Marshal.StringToHGlobalUni(pCutPointElement.GetAttribute(FILENAME));
+						pCutPoint->Frame = int.Parse(pCutPointElement.GetAttribute(FRAME));
+					}
+				}
+			}
+			catch (Exception)
+			{
+				FrameCutData.Delete(pData);
+				return null;
+			}
+			*materialCount = pData->MaterialCount;
+			return pData;
+		}
+
+		public unsafe FrameCutData* GetTelvotorFrameCutData()
+		{
+			int materialCount = 0;
+			return GetTelvotorFrameCutData(&materialCount);
+		}
 
 		private void ManagedPartDispose()
 

@@ -97,6 +97,23 @@ namespace PbeEngine
 			}
 		}
 		/// <summary>
+		/// Allocates the counter in unmanaged memory on the first call and adds one reference.
+		/// </summary>
+		private unsafe static void addref()
+		{
+			if (m_nRef == null)
+			{
+				m_nRef = (uint*)Marshal.AllocHGlobal(sizeof(uint));
+				*m_nRef = 0;
+			}
+
+			Interlocked.Increment(ref *(int*)m_nRef);
+		}
+		private unsafe static void delete(uint* pRef)
+		{
+			Marshal.FreeHGlobal((IntPtr)pRef);
+		}
+		/// <summary>
 		/// Reads a value under HKLM; returns null when the key is missing or no value has that
 		/// name, and the name match is case-sensitive.
 		/// </summary>
@@ -137,6 +154,17 @@ namespace PbeEngine
 		private void OnDispose()
 		{
 			OnFinalize();
+		}
+		/// <summary>
+		/// Frees the attached native manager, if there is one.
+		/// </summary>
+		private unsafe void OnFinalize()
+		{
+			if (m_pPbeManager != null)
+			{
+				Marshal.FreeHGlobal((IntPtr)m_pPbeManager);
+				m_pPbeManager = null;
+			}
 		}
 		#endregion
 		#region IDisposable member

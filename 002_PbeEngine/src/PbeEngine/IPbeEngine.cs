@@ -1,0 +1,10 @@
+namespace PbeEngine
+{
+	/// <summary>
+	/// The shared engine that PbeEngineFacade.CreateInstance hands out.
+	/// </summary>
+	public interface IPbeEngine
+	{
+		void ForceCancel();
+	}
+}

@@ -1,0 +1,1 @@
+public delegate void ShakeErrorHandler(object Sender, IEventArgs Param);

@@ -1,0 +1,1 @@
+public delegate void ShakeStartHandler(object Sender, IEventArgs Param);
