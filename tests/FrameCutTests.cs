@@ -86,6 +86,9 @@ public class FrameCutTests : IDisposable
 		{
 			Assert.Equal(new[] { 160, 120 }, PngSize(Path.Combine(m_dir, "out", name)));
 		}
+
+		ImageGenerator.CreateInstance().Dispose();
+		Assert.Equal(new[] { "Start 0/1", "Complete 1/1", "End 1/1" }, Cut(Job(Material(m_clip, 5)), new Recorder()));
 	}
 
 	[Fact]

@@ -37,8 +37,8 @@ namespace TelnoFen
 		private unsafe CRemainCountRef* m_pRemainCountRef;
 
 		/// <summary>
-		/// Single shared instance. CreateInstance reuses it and overwrites its path and callback,
-		/// so a later job replaces an earlier caller's settings.
+		/// Single shared instance until it is disposed. CreateInstance reuses it and overwrites its
+		/// path and callback, so a later job replaces an earlier caller's settings.
 		/// </summary>
 		private static FrameCutterManager m_FrameCutterManager;
 
@@ -73,6 +73,31 @@ namespace TelnoFen
 		{
 
             UnInitCallback();
+
+			// A disposed manager is handed out no more, so the next CreateInstance wires a new one.
+			m_mutex.WaitOne();
+
+			try
+
+			{
+
+				if (this == m_FrameCutterManager)
+
+				{
+
+					m_FrameCutterManager = null;
+
+				}
+
+			}
+
+			finally
+
+			{
+
+				m_mutex.ReleaseMutex();
+
+			}
 
 
 		}

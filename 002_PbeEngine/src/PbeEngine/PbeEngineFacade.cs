@@ -78,9 +78,8 @@ namespace PbeEngine
 
 			// Interlocked has no uint overload, so the counter is reinterpreted as int for the
 			// atomic decrement.
-			Interlocked.Decrement(ref *(int*)m_nRef);
-
-			if (0 == *m_nRef)
+			// Only the caller whose decrement reaches zero frees the engine and the counter.
+			if (0 == Interlocked.Decrement(ref *(int*)m_nRef))
 			{
 				if (m_pIPbeEngine != null)
 				{
@@ -147,6 +146,8 @@ namespace PbeEngine
 						strResult = pSubKey.GetValue(strValueNames[nIndex]).ToString();
 					}
 				}
+
+				pSubKey.Close();
 			}
 
 			return strResult;
