@@ -6,21 +6,21 @@ using std;
 
 internal static class Module1
 {
-	public static unsafe void awe(ManagedBuffer* h, ManagedBuffer* r) { *h = *r; }
+	public static unsafe void CopyFrom(ManagedBuffer* h, ManagedBuffer* r) { *h = *r; }
 
-	public static unsafe void awf(ManagedBuffer* h) { *h = default(ManagedBuffer); }
+	public static unsafe void Release(ManagedBuffer* h) { *h = default(ManagedBuffer); }
 
-	public static unsafe void agb(CopyableValue* h, CopyableValue* r) { *h = *r; }
+	public static unsafe void CopyFrom(CopyableValue* h, CopyableValue* r) { *h = *r; }
 
-	public static unsafe void awm(FrameRecord* h, FrameRecord* r) { *h = *r; }
+	public static unsafe void CopyFrom(FrameRecord* h, FrameRecord* r) { *h = *r; }
 
-	public static unsafe void arw(SlotHandle* h, SlotHandle* r) { *h = *r; }
+	public static unsafe void CopyFrom(SlotHandle* h, SlotHandle* r) { *h = *r; }
 
-	public static unsafe void asf(MediaLink* h, MediaLink* r) { *h = *r; }
+	public static unsafe void CopyFrom(MediaLink* h, MediaLink* r) { *h = *r; }
 
-	public static unsafe void ant(MediaStream* h, MediaStream* r) { *h = *r; }
+	public static unsafe void CopyFrom(MediaStream* h, MediaStream* r) { *h = *r; }
 
-	public static unsafe void aun(ResourceSlot* h, ResourceSlot* r) { *h = *r; }
+	public static unsafe void CopyFrom(ResourceSlot* h, ResourceSlot* r) { *h = *r; }
 
-	public static unsafe void aui(ResourceSlot* h) { *h = default(ResourceSlot); }
+	public static unsafe void Release(ResourceSlot* h) { *h = default(ResourceSlot); }
 }

@@ -23,7 +23,7 @@ namespace std
 		[SpecialName]
 		public static unsafe void CopyFrom(ManagedBuffer* h, ManagedBuffer* r)
 		{
-			Module1.awe(h, r);
+			Module1.CopyFrom(h, r);
 		}
 
 		/// <summary>
@@ -32,7 +32,7 @@ namespace std
 		[SpecialName]
 		public static unsafe void Release(ManagedBuffer* h)
 		{
-			Module1.awf(h);
+			Module1.Release(h);
 		}
 	}
 
@@ -44,7 +44,7 @@ namespace std
 		[SpecialName]
 		public static unsafe void CopyFrom(CopyableValue* h, CopyableValue* r)
 		{
-			Module1.agb(h, r);
+			Module1.CopyFrom(h, r);
 		}
 	}
 
@@ -56,7 +56,7 @@ namespace std
 		[SpecialName]
 		public static unsafe void CopyFrom(FrameRecord* h, FrameRecord* r)
 		{
-			Module1.awm(h, r);
+			Module1.CopyFrom(h, r);
 		}
 	}
 
@@ -68,7 +68,7 @@ namespace std
 		[SpecialName]
 		public static unsafe void CopyFrom(SlotHandle* h, SlotHandle* r)
 		{
-			Module1.arw(h, r);
+			Module1.CopyFrom(h, r);
 		}
 	}
 
@@ -80,7 +80,7 @@ namespace std
 		[SpecialName]
 		public static unsafe void CopyFrom(MediaLink* h, MediaLink* r)
 		{
-			Module1.asf(h, r);
+			Module1.CopyFrom(h, r);
 		}
 	}
 
@@ -92,7 +92,7 @@ namespace std
 		[SpecialName]
 		public static unsafe void CopyFrom(MediaStream* h, MediaStream* r)
 		{
-			Module1.ant(h, r);
+			Module1.CopyFrom(h, r);
 		}
 	}
 }
@@ -111,13 +111,13 @@ namespace ATL
 		[SpecialName]
 		public static unsafe void CopyFrom(ResourceSlot* h, ResourceSlot* r)
 		{
-			Module1.aun(h, r);
+			Module1.CopyFrom(h, r);
 		}
 
 		[SpecialName]
 		public static unsafe void Release(ResourceSlot* h)
 		{
-			Module1.aui(h);
+			Module1.Release(h);
 		}
 	}
 }
