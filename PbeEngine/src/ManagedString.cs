@@ -45,7 +45,6 @@ internal partial class ManagedString : IDisposable
 		{
 			OnDispose();
 		}
-		return;
 	}
 	public void Dispose()
 	{

@@ -33,52 +33,44 @@ internal sealed class ShakeEventArgs : IEventArgs, IDisposable
 	{
 		get 
 		{
-			uint result = m_Total;
-			return result;
+			return m_Total;
 		}
 		set 
 		{
 			m_Total = value;
-			return;
 		}
 	}
 	public uint CurrentNum
 	{
 		get 
 		{
-			uint result = m_CurrentNum;
-			return result;
+			return m_CurrentNum;
 		}
 		set 
 		{
 			m_CurrentNum = value;
-			return;
 		}
 	}
 	public uint TotalTime
 	{
 		get 
 		{
-			uint result = m_TotalTime;
-			return result;
+			return m_TotalTime;
 		}
 		set 
 		{
 			m_TotalTime = value;
-			return;
 		}
 	}
 	public uint SpentTime
 	{
 		get 
 		{
-			uint result = m_SpentTime;
-			return result;
+			return m_SpentTime;
 		}
 		set 
 		{
 			m_SpentTime = value;
-			return;
 		}
 	}
 	/// <summary>
@@ -88,26 +80,22 @@ internal sealed class ShakeEventArgs : IEventArgs, IDisposable
 	{
 		[return: MarshalAs(UnmanagedType.U1)]get 
 		{
-			bool result = m_Cancel;
-			return result;
+			return m_Cancel;
 		}
 		[param: MarshalAs(UnmanagedType.U1)]set 
 		{
 			m_Cancel = value;
-			return;
 		}
 	}
 	public uint ErrorCode
 	{
 		get 
 		{
-			uint result = m_ErrorCode;
-			return result;
+			return m_ErrorCode;
 		}
 		set 
 		{
 			m_ErrorCode = value;
-			return;
 		}
 	}
 	#endregion
@@ -126,7 +114,6 @@ internal sealed class ShakeEventArgs : IEventArgs, IDisposable
 		{
 			OnDispose();
 		}
-		return;
 	}
 	public void Dispose()
 	{

@@ -97,59 +97,49 @@ public sealed class ShakeHandler : IDisposable
 	private event ShakeStartHandler m_OnStart;
 	protected void raise_m_OnStart(object sender, IEventArgs e)
 	{
-		ShakeStartHandler Handler = null;
 		// Copy to a local before the null check so an unsubscribe between the check and the call
 		// cannot leave a null delegate.
-		Handler = m_OnStart;
+		ShakeStartHandler Handler = m_OnStart;
 		if (Handler != null)
 		{
 			Handler(sender, e);
 		}
-		return;
 	}
 	private event ShakeEndHandler m_OnEnd;
 	protected void raise_m_OnEnd(object sender, IEventArgs e)
 	{
-		ShakeEndHandler Handler = null;
-		Handler = m_OnEnd;
+		ShakeEndHandler Handler = m_OnEnd;
 		if (Handler != null)
 		{
 			Handler(sender, e);
 		}
-		return;
 	}
 	private event ShakeErrorHandler m_OnError;
 	protected void raise_m_OnError(object sender, IEventArgs e)
 	{
-		ShakeErrorHandler Handler = null;
-		Handler = m_OnError;
+		ShakeErrorHandler Handler = m_OnError;
 		if (Handler != null)
 		{
 			Handler(sender, e);
 		}
-		return;
 	}
 	private event ShakeProgressHandler m_OnProgress;
 	protected void raise_m_OnProgress(object sender, IEventArgs e)
 	{
-		ShakeProgressHandler Handler = null;
-		Handler = m_OnProgress;
+		ShakeProgressHandler Handler = m_OnProgress;
 		if (Handler != null)
 		{
 			Handler(sender, e);
 		}
-		return;
 	}
 	private event ShakeCancelHandler m_OnCancel;
 	protected void raise_m_OnCancel(object sender, IEventArgs e)
 	{
-		ShakeCancelHandler Handler = null;
-		Handler = m_OnCancel;
+		ShakeCancelHandler Handler = m_OnCancel;
 		if (Handler != null)
 		{
 			Handler(sender, e);
 		}
-		return;
 	}
 	#endregion Private Events	
 	#region ShakeHandler
@@ -169,7 +159,6 @@ public sealed class ShakeHandler : IDisposable
 		{
 			OnFinalize();
 		}
-		return;
 	}
 	public void Dispose()
 	{

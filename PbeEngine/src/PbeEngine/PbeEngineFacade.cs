@@ -120,19 +120,10 @@ namespace PbeEngine
 		{
 			string[] strValueNames;
 			string strResult = null;
-			RegistryKey pSubKey = null;
 			Int32 nIndex;  
 
-			pSubKey = null;
-      
-			strResult = null;
-
-			strValueNames = null;
-
-			strResult = null;
-      
 			// 레지스트리키 열기
-			pSubKey = Registry.LocalMachine.OpenSubKey(key);
+			RegistryKey pSubKey = Registry.LocalMachine.OpenSubKey(key);
 
 			if (pSubKey != null)
 			{
@@ -179,7 +170,6 @@ namespace PbeEngine
 			{
 				OnFinalize();
 			}
-			return;
 		}
 		public void Dispose()
 		{

@@ -57,78 +57,66 @@ namespace PbeEngine
 		{
 			get 
 			{
-				string result = m_Guid;
-				return result;
+				return m_Guid;
 			}
 			set 
 			{
 				m_Guid = value;
-				return;
 			}
 		}
 		public string TemplateDirectory
 		{
 			get 
 			{
-				string result = m_TemplateDirectory;
-				return result;
+				return m_TemplateDirectory;
 			}
 			set 
 			{
 				m_TemplateDirectory = value;
-				return;
 			}
 		}
 		public string ThumbnailPath
 		{
 			get 
 			{
-				string result = m_ThumbnailPath;
-				return result;
+				return m_ThumbnailPath;
 			}
 			set 
 			{
 				m_ThumbnailPath = value;
-				return;
 			}
 		}
 		public string DefaultBGMPath
 		{
 			get 
 			{
-				string result = m_DefaultBGMPath;
-				return result;
+				return m_DefaultBGMPath;
 			}
 			set 
 			{
 				m_DefaultBGMPath = value;
-				return;
 			}
 		}
 		public string ImageMobiePath
 		{
 			get 
 			{
-				string result = m_ImageMobiePath;
-				return result;
+				return m_ImageMobiePath;
 			}
 			set 
 			{
 				m_ImageMobiePath = value;
-				return;
 			}
 		}
 		public Int32 SceneCount
 		{
 			get 
 			{
-				Int32 result = m_SceneCount;
-				return result;
+				return m_SceneCount;
 			}
 			set 
 			{
 				m_SceneCount = value;
-				return;
 			}
 		}
 		/// <summary>
@@ -138,91 +126,77 @@ namespace PbeEngine
 		{
 			get 
 			{
-				Int32 result = m_TotalMillisecond;
-				return result;
+				return m_TotalMillisecond;
 			}
 			set 
 			{
 				m_TotalMillisecond = value;
-				return;
 			}
 		}
 		public Int32 MusicChannelID
 		{
 			get 
 			{
-				Int32 result = m_MusicChannelID;
-				return result;
+				return m_MusicChannelID;
 			}
 			set 
 			{
 				m_MusicChannelID = value;
-				return;
 			}
 		}
 		public string TemplateName
 		{
 			get 
 			{
-				string result = m_TemplateName;
-				return result;
+				return m_TemplateName;
 			}
 			set 
 			{
 				m_TemplateName = value;
-				return;
 			}
 		}
 		public string TemplateDescription
 		{
 			get 
 			{
-				string result = m_TemplateDescription;
-				return result;
+				return m_TemplateDescription;
 			}
 			set 
 			{
 				m_TemplateDescription = value;
-				return;
 			}
 		}
 		public string CategoryName
 		{
 			get 
 			{
-				string result = m_CategoryName;
-				return result;
+				return m_CategoryName;
 			}
 			set 
 			{
 				m_CategoryName = value;
-				return;
 			}
 		}
 		public string AudioTitle
 		{
 			get 
 			{
-				string result = m_AudioTitle;
-				return result;
+				return m_AudioTitle;
 			}
 			set 
 			{
 				m_AudioTitle = value;
-				return;
 			}
 		}
 		public string VmePath
 		{
 			get 
 			{
-				string result = m_VmePath;
-				return result;
+				return m_VmePath;
 			}
 			set 
 			{
 				m_VmePath = value;
-				return;
 			}
 		}
 		/// <summary>
@@ -233,8 +207,7 @@ namespace PbeEngine
 		{
 			get 
 			{
-				IList<int> result = m_ValidTitleType;
-				return result;
+				return m_ValidTitleType;
 			}
 		}
 		#endregion
@@ -262,7 +235,6 @@ namespace PbeEngine
 			{				
 				OnFinalize();
 			}
-			return;
 		}
 		public void Dispose()
 		{

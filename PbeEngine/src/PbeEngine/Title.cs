@@ -29,26 +29,22 @@ namespace PbeEngine
 		{
 			get 
 			{
-				string result = m_Type;
-				return result;
+				return m_Type;
 			}
 			set 
 			{
 				m_Type = value;
-				return;
 			}
 		}
 		public string Text
 		{
 			get 
 			{
-				string result = m_Text;
-				return result;
+				return m_Text;
 			}
 			set 
 			{
 				m_Text = value;
-				return;
 			}
 		}
 		#endregion
@@ -74,7 +70,6 @@ namespace PbeEngine
 			{
 				OnFinalize();
 			}
-			return;
 		}
 		public void Dispose()
 		{

@@ -66,8 +66,7 @@ namespace TelnoFen
 
 			get
  { 
-				uint __ret = m_TotalNum;
- 				return __ret;
+				return m_TotalNum;
  			}
 
 
@@ -86,8 +85,7 @@ namespace TelnoFen
 
 			get
  { 
-				uint __ret = m_CurrentNum;
- 				return __ret;
+				return m_CurrentNum;
  			}
 
 
@@ -110,8 +108,7 @@ namespace TelnoFen
 
 			get
  { 
-				bool __ret = m_Cancel;
- 				return __ret;
+				return m_Cancel;
  			}
 
 
@@ -131,8 +128,7 @@ namespace TelnoFen
 		{
 			get
  { 
-				int __ret = m_ErrorCode;
- 				return __ret;
+				return m_ErrorCode;
  			}
 
 

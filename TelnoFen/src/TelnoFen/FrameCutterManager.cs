@@ -332,8 +332,7 @@ namespace TelnoFen
 				{
 					m_pFrameCutHandler = new FrameCutHandler();
 				}
-				FrameCutHandler __ret = m_pFrameCutHandler;
- 				return __ret;
+				return m_pFrameCutHandler;
  			}
 
 		}

@@ -57,15 +57,7 @@ namespace TelnoFen
 			{
 
 				// Disposing the manager removes its forwarders from the handler.
-				IDisposable tTmp = m_pFrameCutterManager as IDisposable;
-
-				if(null != tTmp)
-
-				{
-
-					tTmp.Dispose();
-
-				}
+				m_pFrameCutterManager.Dispose();
 
 
 				m_pFrameCutterManager = null;
